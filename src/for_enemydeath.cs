@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using System.Collections.Generic;
+
+public class for_enemydeath : MonoBehaviour
+{
+
+    public Image healthimage;
+    bool dd;
+    void Start() 
+    {
+    
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(healthimage.fillAmount <= 0 && dd == false)
+        {
+            StartCoroutine(deeeat());
+        }
+    }
+
+    
+    /// <summary>
+    /// Waits 2 s, disables movement and AI, plays Death1, then sets dd after 5 more seconds.
+    /// </summary>
+    IEnumerator deeeat()
+    {
+        yield return new WaitForSeconds(2f);
+        gameObject.GetComponent<GangSterHandler>().enabled = false;
+        gameObject.GetComponent<intellegentFollower>().enabled = false;
+        gameObject.GetComponent<intellegentFollower>().enabled = false;
+        gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
+        this.gameObject.GetComponent<Animator>().Play("Death1");
+        Debug.Log("death done");
+        yield return new WaitForSeconds(5f);
+        // Setting dd stops Update from starting this coroutine again.
+        dd = true;
+        Debug.Log("death done 2" + dd);
+
+    }
+}
