@@ -13,7 +13,7 @@ public class mutantpung : MonoBehaviour {
 	{
 		
 	}
-     public void Ontriggerender(Collision  col)
+     public void OnTriggerEnter(Collider col)
 	{
 		
 		if (col.gameObject.CompareTag("Player"))

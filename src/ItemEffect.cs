@@ -1,0 +1,7 @@
+/// <summary>
+/// FX of a mini-map item when it is created.
+/// </summary>
+public enum ItemEffect
+{
+    Fade,
+}
