@@ -83,6 +83,8 @@ public class GamePlayMenuHandler : MonoBehaviour
 
 	public void LevelCompletedFunctionn()
 	{
+		// TimeController stops the clock on completion.
+		isCompleted = true;
 		if (PlayerPrefs.GetInt ("UnLockLevels") < LevelHandler.LevelNumber) {
 			PlayerPrefs.SetInt ("UnLockLevels", LevelHandler.LevelNumber);
 		}
