@@ -39,10 +39,18 @@ public abstract class GameTest
 
 	protected static GameObject Enemy (string tag = "Enemy")
 	{
-		GameObject enemy = Make (tag, typeof (Animator), typeof (Rigidbody), typeof (CapsuleCollider), typeof (SphereCollider));
+		GameObject enemy = Make (tag, typeof (Animator), typeof (Rigidbody), typeof (CapsuleCollider));
 		enemy.tag = tag;
-		Image bar = Make ("bar", typeof (RectTransform), typeof (Image)).GetComponent<Image> ();
+		Image bar = Program.Child (enemy, Make ("bar", typeof (RectTransform), typeof (Image))).GetComponent<Image> ();
+		Body (enemy);
 		if (tag == "Enemy") enemy.AddComponent<IndividualEnemyHealth> ().healthimage = bar; else enemy.AddComponent<IndividualEnemyHealth1> ().healthimage = bar;
+		return enemy;
+	}
+
+	// Child 1 holds the hidden object that a web's kill shows.
+	protected static GameObject Body (GameObject enemy)
+	{
+		Program.Child (Program.Child (enemy, Make ("body")), Program.Hidden ("dying"));
 		return enemy;
 	}
 
