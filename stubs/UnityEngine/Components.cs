@@ -39,7 +39,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour { }
 
-	public enum RigidbodyConstraints { None, FreezeAll }
+	public enum RigidbodyConstraints { None }
 
 	public class Rigidbody : Component
 	{
@@ -90,8 +90,7 @@ namespace UnityEngine
 	[AttributeUsage (AttributeTargets.Field)]
 	public class HeaderAttribute : PropertyAttribute
 	{
-		public readonly string header;
-		public HeaderAttribute (string header) { this.header = header; }
+		public HeaderAttribute (string header) { }
 	}
 }
 

@@ -136,7 +136,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public T GetComponentInParent<T> () { return gameObject.GetComponentInParent<T> (); }
 		public bool CompareTag (string tag) { return gameObject.CompareTag (tag); }
