@@ -25,6 +25,7 @@ public class IndividualEnemyHealth : MonoBehaviour
         if (healthimage.fillAmount <= 0.0001)
         {
             this.isDead = true;
+            healthimage.fillAmount = 0;
             Destroy(GetComponent<Rigidbody>());
             Destroy(GetComponent<CapsuleCollider>());
             this.GetComponent<Animator>().Play("Death");
