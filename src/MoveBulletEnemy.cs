@@ -23,6 +23,7 @@ public class MoveBulletEnemy : MonoBehaviour
     void Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");
+        transform.LookAt(player.transform);
 
         
     }

@@ -65,11 +65,11 @@ public class MyAnimationsHandler : MonoBehaviour
 			Player.transform.position = new Vector3 (Player.transform.position.x, Player.transform.position.y + 10, Player.transform.position.z);
 		}
 
-		if (anim.GetCurrentAnimatorStateInfo (0).IsName ("RightPunch") || anim.GetCurrentAnimatorStateInfo (0).IsName ("RightPunch") ) 
+		if (anim.GetCurrentAnimatorStateInfo (0).IsName ("RightPunch") || anim.GetCurrentAnimatorStateInfo (0).IsName ("LeftPunch") ) 
 		{
 			punch.interactable = false;
 		}
-		else if (!anim.GetCurrentAnimatorStateInfo (0).IsName ("RightPunch") || !anim.GetCurrentAnimatorStateInfo (0).IsName ("RightPunch") ) 
+		else if (!anim.GetCurrentAnimatorStateInfo (0).IsName ("RightPunch") || !anim.GetCurrentAnimatorStateInfo (0).IsName ("LeftPunch") ) 
 		{
 			punch.interactable = true;	
 		}

@@ -51,13 +51,16 @@ public class CombatTests : GameTest
 		MyAnimationsHandler hands = Program.hands;
 		hands.Punch ();
 		hands.Punch ();
+		Run (0.02f);
 		Assert.True (Playing (Player, "LeftPunch"));
+		Assert.False (hands.punch.interactable);
 		Input.PressKey (KeyCode.K);
 		Run (0.02f);
 		Assert.True (Playing (Player, "RightKick") && MyAnimationsHandler.KickOccured);
 		Run (1.9f);
 		Assert.True (MyAnimationsHandler.KickOccured);
 		Assert.False (hands.kick.interactable);
+		Assert.True (hands.punch.interactable);
 		Run (0.1f);
 		Assert.False (MyAnimationsHandler.KickOccured || MyAnimationsHandler.punchoccured);
 	}
@@ -216,7 +219,7 @@ public class CombatTests : GameTest
 		carried.robber = robber;
 		carried.loc = loc.transform;
 		Run (0.02f);
-		gangster.GetComponent<IndividualEnemyHealth> ().healthimage.fillAmount = 0;
+		Kill (gangster);
 		Kill (robber);
 		Run (1.9f);
 		Assert.True (gangster.GetComponent<GangSterHandler> ().enabled);
@@ -247,7 +250,7 @@ public class CombatTests : GameTest
 	public void EnemyGunmenAndBullets ()
 	{
 		Level (1);
-		GameObject robber = Gunman<RobberHandler> (new Vector3 (0, 0, 50));
+		GameObject robber = Gunman<RobberHandler> (new Vector3 (25, 0, 10));
 		RobberHandler gun = robber.GetComponent<RobberHandler> ();
 		gun.spawnPoint = robber.transform;
 		gun.muzzle = Program.Hidden ("muzzle");
@@ -257,7 +260,7 @@ public class CombatTests : GameTest
 		Touch (robber, Player);
 		Run (0.02f);
 		Assert.True (Playing (robber, "Fire"));
-		Assert.Equal (-1, robber.transform.forward.z, 3);
+		Assert.Equal (-1, robber.transform.forward.x, 3);
 		robber.GetComponent<Animator> ().Play ("Aim");
 		Run (1.9f);
 		Assert.True (Playing (robber, "Aim"));
@@ -266,8 +269,8 @@ public class CombatTests : GameTest
 		gun.RobberFire ();
 		Assert.True (gun.muzzle.activeSelf);
 		GameObject bullet = GameObject.Find ("bullet(Clone)");
-		Run (1);
-		Assert.Equal (80, bullet.transform.position.z, 0);
+		Run (0.82f);
+		Assert.True (Vector3.Distance (Player.transform.position, bullet.transform.position) < 1);
 		Hit (bullet, Player);
 		Assert.Equal (0.95f, Bar ("PlayerHealth"), 3);
 		Touch (robber, Player, "OnTriggerExit");
