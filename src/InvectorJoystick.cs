@@ -117,6 +117,15 @@ public class InvectorJoystick : MonoBehaviour, IPointerDownHandler, IPointerUpHa
 
 	public void OnPointerDown(PointerEventData data) { }
 
+	void OnEnable()
+	{
+		// Start registers the axes the first time; after OnDisable has removed them, they are registered again here.
+		if (m_UseX || m_UseY)
+		{
+			CreateVirtualAxes();
+		}
+	}
+
 	void OnDisable()
 	{
 		// remove the joysticks from the cross platform input

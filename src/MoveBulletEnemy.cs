@@ -108,7 +108,10 @@ public class MoveBulletEnemy : MonoBehaviour
                 other.gameObject.GetComponent<Animator>().Play("Death");
 
             }
-            other.gameObject.GetComponent<Animator>().Play("hitReaction");
+            else
+            {
+                other.gameObject.GetComponent<Animator>().Play("hitReaction");
+            }
             // Each boss hit removes 0.025, so about 38 hits bring a full bar down to the 0.05
             // threshold.
             GameObject.Find("EnemyHealth").GetComponent<UnityEngine.UI.Image>().fillAmount -= 0.025f;

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 public class Octarious : MonoBehaviour
 {
     public GameObject levelcomplete;
+    bool completing;
     
     // Start is called before the first frame update
     void Start()
@@ -15,11 +16,16 @@ public class Octarious : MonoBehaviour
     {
       
             // The level completes at exactly 11 kills with the boss bar at half or less, seven
-            // seconds after the condition holds.
+            // seconds after the condition first holds.
             if (GamePlayMenuHandler.EnemiesKilled == 11 && GameObject.Find("EnemyHealth").GetComponent<Image>().fillAmount <= 0.5f )
         {
             
-                Invoke("Complete", 7f);
+                // The condition holds on every later step too, so Complete is scheduled only once.
+                if (!completing)
+                {
+                    completing = true;
+                    Invoke("Complete", 7f);
+                }
             }
         else
         {

@@ -118,7 +118,10 @@ public class WebMovement : MonoBehaviour
                
 
             }
-            other.gameObject.GetComponent<Animator>().Play("hitReaction");
+            else
+            {
+                other.gameObject.GetComponent<Animator>().Play("hitReaction");
+            }
             
             // At 0.025 per web, a full boss bar needs 38 hits to reach 0.05, and the 39th kills.
             GameObject.Find("EnemyHealth").GetComponent<Image>().fillAmount -= 0.025f;

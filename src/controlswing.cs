@@ -36,11 +36,15 @@ public class controlswing : MonoBehaviour {
 	}
 	public void swing()
 	{
+		// Gravity returns queued before the swing would fire during it.
+		CancelInvoke ("upernaja");
 		start = true;
 		stop = false;
 	}
 	public void noswing()
 	{
+		// Lifts queued during the swing would go on after release.
+		CancelInvoke ("uperja");
 		stop = true;
 		start = false;
 	}

@@ -151,7 +151,7 @@ public class CombatTests : GameTest
 		Assert.Equal (0.035f, EnemyBar.fillAmount, 3);
 		Assert.False (EnemyHealthHandler.EnemyDead);
 		Hit (Object.Instantiate (web, Vector3.zero, Quaternion.identity), boss);
-		Assert.True (EnemyHealthHandler.EnemyDead && Playing (boss, "hitReaction"));
+		Assert.True (EnemyHealthHandler.EnemyDead && Playing (boss, "Death"));
 		Assert.Equal (0, EnemyBar.fillAmount);
 		Hit (Object.Instantiate (web, Vector3.zero, Quaternion.identity), Player);
 		Assert.Equal (0.95f, Bar ("PlayerHealth"), 3);
@@ -273,6 +273,10 @@ public class CombatTests : GameTest
 		Assert.True (Vector3.Distance (Player.transform.position, bullet.transform.position) < 1);
 		Hit (bullet, Player);
 		Assert.Equal (0.95f, Bar ("PlayerHealth"), 3);
+		GameObject boss = Boss ();
+		EnemyBar.fillAmount = 0.05f;
+		Hit (Object.Instantiate (gun.bullet, Vector3.zero, Quaternion.identity), boss);
+		Assert.True (EnemyHealthHandler.EnemyDead && Playing (boss, "Death"));
 		Touch (robber, Player, "OnTriggerExit");
 		Assert.True (robber.GetComponent<SplineController> ().enabled && Playing (robber, "Walk"));
 	}

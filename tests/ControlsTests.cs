@@ -56,6 +56,10 @@ public class ControlsTests : GameTest
 		InvectorJoystick second = Stick ();
 		second.OnDrag (At (170, 100));
 		Assert.Equal (-0.3f, CrossPlatformInputManager.GetAxis ("Horizontal"), 3);
+		second.enabled = false;
+		first.enabled = true;
+		first.OnDrag (At (250, 100));
+		Assert.Equal (0.5f, CrossPlatformInputManager.GetAxis ("Horizontal"), 3);
 	}
 
 	[Fact]
@@ -122,15 +126,20 @@ public class ControlsTests : GameTest
 	{
 		Level (1);
 		var swing = Make ("swing").AddComponent<controlswing> ();
+		Run (0.5f);
 		swing.swing ();
-		Run (1.1f);
+		Run (0.6f);
+		Assert.False (Player.GetComponent<Rigidbody> ().useGravity);
+		Run (0.5f);
 		Assert.True (Playing (Player, "Swing") && !Player.GetComponent<Rigidbody> ().useGravity);
 		Assert.True (Player.transform.position.y > 0);
 		swing.noswing ();
 		Run (0.02f);
 		Assert.True (Playing (Player, "Land"));
+		float y = Player.transform.position.y;
 		Run (1.1f);
 		Assert.True (Player.GetComponent<Rigidbody> ().useGravity);
+		Assert.Equal (y, Player.transform.position.y);
 	}
 
 	[Fact]

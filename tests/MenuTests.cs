@@ -195,6 +195,10 @@ public class MenuTests : GameTest
 		Assert.True (game.map.activeSelf);
 		Run (0.2f);
 		Assert.False (game.map.activeSelf);
+		game.Pause ();
+		game.Resume ();
+		Run (0.1f);
+		Assert.True (game.map.activeSelf);
 	}
 
 	[Fact]
