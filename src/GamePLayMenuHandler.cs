@@ -35,6 +35,7 @@ public class GamePlayMenuHandler : MonoBehaviour
 		activateOctavious = false;
 		isNext = false;
 		EnemiesKilled = 0;
+		enemieskilledd = 0;
 		isCompleted = false;
 		allkilled = false;
 		PlayerHealthHandler.isDead = false;
@@ -54,7 +55,7 @@ public class GamePlayMenuHandler : MonoBehaviour
 	void Update ()
 	{
 		// Escape is also the Android back button.
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Pause ();
 		}
 	}
@@ -69,7 +70,7 @@ public class GamePlayMenuHandler : MonoBehaviour
 
 
 	/// <summary>
-	/// OctaviousManager compares this count against 11. Start does not reset it.
+	/// OctaviousManager compares this count against 11. Start resets it.
 	/// </summary>
 	public void EnemyCountt()
 	{

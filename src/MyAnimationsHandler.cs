@@ -103,8 +103,8 @@ public class MyAnimationsHandler : MonoBehaviour
 		if (PlayerHealthHandler.isDead != true) {
 			KickOccured = true;
 			float num = Random.Range (-3f, 3f);
-			// Every kick and punch schedules its own reset, so a reset left over from an earlier
-			// attack can end a later attack's hit window early.
+			// Every kick and punch starts the reset over, so a later attack keeps its whole hit window.
+			CancelInvoke ("falseEverything");
 			Invoke ("falseEverything", 2f);
 			Player.GetComponent<Animator> ().Play ("RightKick");
 		}
@@ -118,6 +118,7 @@ public class MyAnimationsHandler : MonoBehaviour
 		if (PlayerHealthHandler.isDead != true) {
 			print ("punch function is calling");
 			punchoccured = true;
+			CancelInvoke ("falseEverything");
 			Invoke ("falseEverything", 2f);
 			// num cycles 0, 1, 0, which alternates right and left punches.
 			if (num < 1) {

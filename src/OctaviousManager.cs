@@ -57,7 +57,7 @@ public class OctaviousManager : MonoBehaviour
 			cube.SetActive (false);
 			GetComponent<CapsuleCollider> ().enabled = true;
 
-		} else if (GamePlayMenuHandler.enemieskilledd >= 11 && Time.time > startfire && EnemyHealthHandler.EnemyDead != true && PlayerHealthHandler.isDead != true && panim.GetBool ("fly") != true) {
+		} else if (GamePlayMenuHandler.enemieskilledd >= 11 && health.GetComponent<Image> ().fillAmount > 0.5 && Time.time > startfire && EnemyHealthHandler.EnemyDead != true && PlayerHealthHandler.isDead != true && panim.GetBool ("fly") != true) {
 			agent.SetDestination (player.transform.position);
 			health.SetActive (true);
 			startfire = nextfire + Time.time;

@@ -54,7 +54,7 @@ public class OctaviousManager1 : MonoBehaviour {
 			cube.SetActive(false);
 			GetComponent<CapsuleCollider>().enabled=true;
 		}
-		else if(GamePlayMenuHandler.EnemiesKilled>=2 && Time.time > startfire && !EnemyHealthHandler1.EnemyDead && PlayerHealthHandler.isDead==false && panim.GetBool("fly")==false)
+		else if(GamePlayMenuHandler.EnemiesKilled>=2 && health.GetComponent<Image>().fillAmount>0.5 && Time.time > startfire && !EnemyHealthHandler1.EnemyDead && PlayerHealthHandler.isDead==false && panim.GetBool("fly")==false)
 		{
 			agent.SetDestination(player.transform.position);
 			// Fire gate: at most one shot every 0.5 seconds.

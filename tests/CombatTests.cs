@@ -61,7 +61,7 @@ public class CombatTests : GameTest
 		Assert.True (MyAnimationsHandler.KickOccured);
 		Assert.False (hands.kick.interactable);
 		Assert.True (hands.punch.interactable);
-		Run (0.1f);
+		Run (0.12f);
 		Assert.False (MyAnimationsHandler.KickOccured || MyAnimationsHandler.punchoccured);
 	}
 

@@ -61,7 +61,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void LevelStartAndMissionBriefing ()
 	{
-		GamePlayMenuHandler.EnemiesKilled = 5;
+		GamePlayMenuHandler.EnemiesKilled = GamePlayMenuHandler.enemieskilledd = 5;
 		LevelHandler.LevelNumber = 2;
 		Program.BuildLevel ();
 		Run (0.02f);
@@ -69,7 +69,7 @@ public class MenuTests : GameTest
 		Assert.Equal (game.playerPosition[1].position, game.Player.transform.position);
 		Assert.Same (game.enemySprites[1], game.EnemyIndicator.sprite);
 		Assert.True (game.MissionPanels[0].activeSelf);
-		Assert.Equal (0, GamePlayMenuHandler.EnemiesKilled);
+		Assert.Equal (0, GamePlayMenuHandler.EnemiesKilled + GamePlayMenuHandler.enemieskilledd);
 		PlayingText text = Program.missionText;
 		for (int i = 0; i < 500 && Time.timeScale != 0; i++) Run (0.02f);
 		Run (0.02f);
@@ -88,9 +88,8 @@ public class MenuTests : GameTest
 	{
 		GamePlayMenuHandler game = Level (1);
 		game.Ok ();
-		Input.HoldKey (KeyCode.Escape, true);
+		Input.PressKey (KeyCode.Escape);
 		Run (0.02f);
-		Input.HoldKey (KeyCode.Escape, false);
 		Assert.True (game.PausePanel.activeSelf);
 		Assert.False (game.map.activeSelf);
 		Assert.Equal (0, Time.timeScale);

@@ -41,15 +41,13 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static HashSet<KeyCode> held = new HashSet<KeyCode> (), down = new HashSet<KeyCode> ();
+		internal static HashSet<KeyCode> down = new HashSet<KeyCode> ();
 		internal static Dictionary<string, float> axes = new Dictionary<string, float> ();
 
-		public static bool GetKey (KeyCode key) { return held.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return down.Contains (key); }
 		public static float GetAxis (string axisName) { return axes.TryGetValue (axisName, out float v) ? v : 0; }
 
-		// Stand-in only: a key held until released, a key pressed for the next frame, an axis value.
-		public static void HoldKey (KeyCode key, bool held) { if (held) Input.held.Add (key); else Input.held.Remove (key); }
+		// Stand-in only: a key pressed for the next frame, an axis value.
 		public static void PressKey (KeyCode key) { down.Add (key); }
 		public static void SetAxis (string axisName, float value) { axes[axisName] = value; }
 	}
