@@ -146,14 +146,10 @@ public class GamePlayMenuHandler : MonoBehaviour
 	public void complete()
 	{
 		LevelCompleted.SetActive (true);
-		int count = 0;
-		if (count == 0) {
-			if (Chartboost.hasInterstitial (CBLocation.Default)) {
-				Chartboost.showInterstitial (CBLocation.Default);
-			}
+		if (Chartboost.hasInterstitial (CBLocation.Default)) {
 			Chartboost.showInterstitial (CBLocation.Default);
-			count = 1;
 		}
+		Chartboost.showInterstitial (CBLocation.Default);
 	}
 	
 

@@ -37,7 +37,7 @@ public class MoveBulletEnemy : MonoBehaviour
     }
     void OnCollisionEnter(Collision other)
     {
-        effectinst = Instantiate(effect, transform.position, Quaternion.identity) as GameObject;
+        effectinst = Instantiate(effect, transform.position, Quaternion.identity);
         Debug.Log("m" + gameObject.name);
         // The impact effect is removed half a second after spawning.
         Destroy(effectinst, 0.5f);

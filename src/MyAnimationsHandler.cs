@@ -56,7 +56,7 @@ public class MyAnimationsHandler : MonoBehaviour
 
 				StartCoroutine (bolts ());
 				GetComponent<AudioSource> ().Play ();
-				GameObject part = Instantiate (particles, spawnPoint.position, Quaternion.identity);
+				Instantiate (particles, spawnPoint.position, Quaternion.identity);
 			}
 		}
 		if (goUp) {
@@ -102,7 +102,6 @@ public class MyAnimationsHandler : MonoBehaviour
 	{
 		if (PlayerHealthHandler.isDead != true) {
 			KickOccured = true;
-			float num = Random.Range (-3f, 3f);
 			// Every kick and punch starts the reset over, so a later attack keeps its whole hit window.
 			CancelInvoke ("falseEverything");
 			Invoke ("falseEverything", 2f);
@@ -181,7 +180,7 @@ public class MyAnimationsHandler : MonoBehaviour
 	{
 		yield return new WaitForSeconds (0.3f);
 		print ("Web is instantiated ");
-		GameObject part = Instantiate (particles, spawnPoint.position, Quaternion.identity);
+		Instantiate (particles, spawnPoint.position, Quaternion.identity);
 		Instantiate (web, spawnPoint.transform.position, Player.transform.rotation);
 
 	}

@@ -73,7 +73,7 @@ public class RobberHandler : MonoBehaviour
         GetComponent<AudioSource>().Play();
         muzzle.SetActive(true);
         // The bullet starts with identity rotation at spawnPoint.
-        GameObject newwbullet=Instantiate(bullet, spawnPoint.position,Quaternion.identity) as GameObject;
+        Instantiate(bullet, spawnPoint.position,Quaternion.identity);
 
     }
 }

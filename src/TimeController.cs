@@ -51,15 +51,10 @@ public class TimeController : MonoBehaviour {
 			Debug.Log ("timessssss");
 			print ("timeup is calling");
 			map.SetActive(false);
-			int a = 0;
-			if (a == 0) {
-
-				if (Chartboost.hasInterstitial (CBLocation.Default)) {
-					Chartboost.showInterstitial (CBLocation.Default);
-				}
+			if (Chartboost.hasInterstitial (CBLocation.Default)) {
 				Chartboost.showInterstitial (CBLocation.Default);
-				a = 1;
 			}
+			Chartboost.showInterstitial (CBLocation.Default);
 			timeUpPane.SetActive(true);
 			// Marks the player dead, which also keeps the timer from counting again.
 			PlayerHealthHandler.isDead=true;
@@ -69,15 +64,10 @@ public class TimeController : MonoBehaviour {
 
 	public void TimeUpFunction()
 	{
-		int a = 0;
-		if (a == 0) {
-
-			if (Chartboost.hasInterstitial (CBLocation.Default)) {
-				Chartboost.showInterstitial (CBLocation.Default);
-			}
+		if (Chartboost.hasInterstitial (CBLocation.Default)) {
 			Chartboost.showInterstitial (CBLocation.Default);
-			a = 1;
 		}
+		Chartboost.showInterstitial (CBLocation.Default);
 		timeUpPane.SetActive (true);
 		PlayerHealthHandler.isDead=true;
 	}

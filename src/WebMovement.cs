@@ -39,7 +39,7 @@ public class WebMovement : MonoBehaviour
     private void OnCollisionEnter(Collision other)
     {
         // Every collision spawns the hit effect, which is removed after half a second.
-        effectinst = Instantiate(effect, transform.position, Quaternion.identity) as GameObject;
+        effectinst = Instantiate(effect, transform.position, Quaternion.identity);
         Debug.Log("m" + gameObject.name);
         Destroy(effectinst, 0.5f);
        print( "collided");

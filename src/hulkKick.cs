@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class hulkKick : MonoBehaviour {
-	public hulkKick(){}
 	// Use this for initialization
 	void Start () {
 		

@@ -15,7 +15,6 @@ public class intellegentFollower : MonoBehaviour {
 	float nextfire = 2f;
 	Animator  anim;
 	Animator panim;
-	public intellegentFollower(){}
 	// Use this for initialization
 	void Start () {
 		PlayerHealthHandler.isDead = false;

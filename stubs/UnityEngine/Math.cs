@@ -95,10 +95,4 @@ namespace UnityEngine
 		public static float Clamp01 (float value) { return value < 0 ? 0 : value > 1 ? 1 : value; }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 	}
-
-	public static class Random
-	{
-		static System.Random random = new System.Random ();
-		public static float Range (float min, float max) { return min + (float)random.NextDouble () * (max - min); }
-	}
 }
