@@ -13,7 +13,7 @@ public class EnemyHealthHandler1 : MonoBehaviour
 	public GameObject LevelCompleted;
 	GameObject boss,Cube;
 
-	Animator animm;
+	Animator anim;
 	public AnimatorControllerParameter deathAnimator;
 	public GameObject map;
 
@@ -25,7 +25,7 @@ public class EnemyHealthHandler1 : MonoBehaviour
 	{
 		count = 0;
 		boss = GameObject.FindGameObjectWithTag ("octavious");
-		animm = boss.GetComponent<Animator> ();
+		anim = boss.GetComponent<Animator> ();
 		Cube = GameObject.FindGameObjectWithTag ("Car");
 		
 		called = false;
@@ -44,7 +44,7 @@ public class EnemyHealthHandler1 : MonoBehaviour
 		{
 			called = true;
 			print ("Health is zero");
-			animm.Play ("Death");
+			anim.Play ("Death");
 			count = 1;
 			EnemyDead = true;
 

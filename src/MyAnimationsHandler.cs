@@ -30,7 +30,7 @@ public class MyAnimationsHandler : MonoBehaviour
 	int num;
 	bool goUp ;
 	float nextfire;
-	bool firetrue;
+	bool firing;
 	float fireRate = 0.3f;
 	
 
@@ -50,7 +50,7 @@ public class MyAnimationsHandler : MonoBehaviour
 	{
 		// While firing, every 0.3 s this plays the sound, spawns particles and starts bolts. bolts
 		// spawns the web 0.3 s later, so each web lags its sound.
-		if (firetrue == true) {
+		if (firing == true) {
 			if (Time.time >= nextfire) {
 				nextfire = Time.time + fireRate;
 
@@ -161,7 +161,7 @@ public class MyAnimationsHandler : MonoBehaviour
 	public void InstantiateWeb()
 	{
 		
-		firetrue = true;
+		firing = true;
 		// "fire" is false while the web button is held and true after it is released.
 		anim.SetBool ("fire", false);
 		anim.Play ("ThrowWeb");
@@ -170,7 +170,7 @@ public class MyAnimationsHandler : MonoBehaviour
 
 	public void InstantiateWeboff()
 	{
-		firetrue = false;
+		firing = false;
 		anim.SetBool ("fire", true);
 		Debug.Log ("debug1111." + firefist);
 	}

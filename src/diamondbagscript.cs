@@ -3,25 +3,25 @@ using UnityEngine;
 public class diamondbagscript : MonoBehaviour {
 	public GameObject robber;
 	public Transform loc;
-	IndividualEnemyHealth hea;
+	IndividualEnemyHealth robberHealth;
 	bool  robberDead;
 	bool canRotate;
 	// Use this for initialization
 	void Start () {
 		robberDead = false;
-		hea=robber.GetComponent<IndividualEnemyHealth>();
+		robberHealth=robber.GetComponent<IndividualEnemyHealth>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		print (GamePlayMenuHandler.allkilled);
 		// Runs once, on the first frame the robber is dead.
-		if(hea.isDead==true && robberDead==false)
+		if(robberHealth.isDead==true && robberDead==false)
 		{
 			if(robber.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController>())
 				robber.GetComponent<FluffyUnderware.Curvy.Controllers.SplineController>().enabled=false;
 
-			transform.GetChild(0).transform.gameObject.SetActive(true);
+			transform.GetChild(0).gameObject.SetActive(true);
 			robberDead = true;
 			// Parents the bag to the robber and places it at loc, so it moves with the body.
 			transform.parent = null;

@@ -7,7 +7,7 @@ public class for_enemydeath : MonoBehaviour
 {
 
     public Image healthimage;
-    bool dd;
+    bool deathDone;
     void Start() 
     {
     
@@ -16,29 +16,28 @@ public class for_enemydeath : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(healthimage.fillAmount <= 0 && dd == false)
+        if(healthimage.fillAmount <= 0 && deathDone == false)
         {
-            StartCoroutine(deeeat());
+            StartCoroutine(Die());
         }
     }
 
     
     /// <summary>
-    /// Waits 2 s, disables movement and AI, plays Death1, then sets dd after 5 more seconds.
+    /// Waits 2 s, disables movement and AI, plays Death1, then sets deathDone after 5 more seconds.
     /// </summary>
-    IEnumerator deeeat()
+    IEnumerator Die()
     {
         yield return new WaitForSeconds(2f);
         gameObject.GetComponent<GangSterHandler>().enabled = false;
-        gameObject.GetComponent<intellegentFollower>().enabled = false;
         gameObject.GetComponent<intellegentFollower>().enabled = false;
         gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
         this.gameObject.GetComponent<Animator>().Play("Death1");
         Debug.Log("death done");
         yield return new WaitForSeconds(5f);
-        // Setting dd stops Update from starting this coroutine again.
-        dd = true;
-        Debug.Log("death done 2" + dd);
+        // Setting deathDone stops Update from starting this coroutine again.
+        deathDone = true;
+        Debug.Log("death done 2" + deathDone);
 
     }
 }
